@@ -15,7 +15,7 @@ namespace TaoPennyBank
                 {
                     try
                     {
-                        software.SetValue(name, System.IO.Directory.GetCurrentDirectory());
+                        software.SetValue(name, path);
                         hklm.Close();
                     }
                     catch (Exception)
