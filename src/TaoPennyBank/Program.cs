@@ -24,7 +24,7 @@ namespace TaoPennyBank
         public static XmlProcess LoadConfig()
         {
             XmlProcess xmlProcess = new XmlProcess();
-            if (!File.Exists("ConTPB.xml"))
+            if (!File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConTPB.xml")))
             {
                 xmlProcess.CreatNewXml();
             }

@@ -13,9 +13,12 @@ namespace TaoPennyBank
         private const string RunKey = "SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run\\";
         private string oldDir = Directory.GetCurrentDirectory();
         private string tempDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+        private string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConTPB.xml");
 
+        // 随系统启动时工作目录不是程序目录
         public JobTests()
         {
+            File.Delete(config);
             Directory.SetCurrentDirectory(tempDir);
         }
 
@@ -24,6 +27,7 @@ namespace TaoPennyBank
             AutoStart.RunWhenStart(false, Program.RunName, "");
             Directory.SetCurrentDirectory(oldDir);
             Directory.Delete(tempDir, true);
+            File.Delete(config);
         }
 
         private static object RunValue()
@@ -35,6 +39,7 @@ namespace TaoPennyBank
         public void FirstStartWritesDefaultsAndUpdatePersists()
         {
             XmlProcess xml = Program.LoadConfig();
+            Assert.True(File.Exists(config));
             Assert.Equal("1", xml.DataIn(XmlProcess.AutoStart));
             Assert.Equal("0", xml.DataIn(XmlProcess.Refresh));
             Assert.Equal("", xml.DataIn(XmlProcess.Usermmi));
@@ -42,12 +47,12 @@ namespace TaoPennyBank
             Assert.InRange(xml.getXmlCreTime(), DateTime.Now.AddMinutes(-1), DateTime.Now);
 
             Assert.True(xml.update(XmlProcess.Usermmi, "abc"));
-            Assert.Equal("abc", new XmlProcess().DataIn(XmlProcess.Usermmi));
-            string saved = File.ReadAllText("ConTPB.xml");
+            Assert.Equal("abc", Program.LoadConfig().DataIn(XmlProcess.Usermmi));
+            string saved = File.ReadAllText(config);
             Assert.False(xml.update("", "1"));
             Assert.False(xml.update(XmlProcess.Usermmi, ""));
             Assert.False(xml.update("unknown", "1"));
-            Assert.Equal(saved, File.ReadAllText("ConTPB.xml"));
+            Assert.Equal(saved, File.ReadAllText(config));
         }
 
         [Fact]

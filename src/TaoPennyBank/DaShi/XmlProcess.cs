@@ -21,7 +21,7 @@ namespace TaoPennyBank
 
         
          
-         private string workDir = Directory.GetCurrentDirectory();
+         private string workDir = AppDomain.CurrentDomain.BaseDirectory;
         
         private XmlDocument xmlDoc;
         private XmlNode node;
