@@ -9,7 +9,7 @@ namespace TaoPennyBank
         public static void RunWhenStart(bool Started, string name, string path)
         {
                 RegistryKey hklm = Registry.LocalMachine;
-                RegistryKey software = hklm.CreateSubKey("SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run\\");
+                RegistryKey software = hklm.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
                 System.Console.WriteLine(software.GetValue(name));
                 if (Started == true)
                 {

@@ -10,7 +10,7 @@ namespace TaoPennyBank
     public class JobTests : IDisposable
     {
         // AutoStart 的键名：Mono 按键名缓存注册表项
-        private const string RunKey = "SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run\\";
+        private const string RunKey = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run";
         private string oldDir = Directory.GetCurrentDirectory();
         private string tempDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
         private string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConTPB.xml");
