@@ -9,13 +9,13 @@ namespace TaoPennyBank
         public static void RunWhenStart(bool Started, string name, string path)
         {
                 RegistryKey hklm = Registry.LocalMachine;
-                RegistryKey software = hklm.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
-                System.Console.WriteLine(software.GetValue(name));
+                RegistryKey runKey = hklm.CreateSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
+                System.Console.WriteLine(runKey.GetValue(name));
                 if (Started == true)
                 {
                     try
                     {
-                        software.SetValue(name, path);
+                        runKey.SetValue(name, path);
                         hklm.Close();
                     }
                     catch (Exception)
@@ -26,9 +26,9 @@ namespace TaoPennyBank
                 {
                     try
                     {
-                        if (software.GetValue(name) != null)
+                        if (runKey.GetValue(name) != null)
                         {
-                            software.DeleteValue(name);
+                            runKey.DeleteValue(name);
                             hklm.Close();
                         }
                     }
